@@ -1,0 +1,203 @@
+using System;
+using System.Data;
+using System.Data.Linq;
+using System.Linq;
+
+namespace TelbeVio
+{
+    /// <summary>
+    /// Read-only snapshot of the settings table, taken in the constructor. Each instance queries
+    /// the database again, and the static Update methods write single rows without refreshing
+    /// existing instances.
+    /// </summary>
+    public class GeneralSettings
+    {
+        private string _Version;
+        private bool _AnonymousLogin;
+        private int _MaxLoginAttempts;
+        private string _SMTPServer;
+        private string _SMTPAuthendication;
+        private bool _SMTPSecure;
+        private string _SMTPUserName;
+        private string _SMTPPassword;
+        private string _SMTPFromEmail;
+    
+        public string Version
+        {
+            get
+            {
+                return this._Version;
+            }
+        }
+
+        public bool AnonymousLogin
+        {
+            get
+            {
+                return this._AnonymousLogin;
+            }
+        }
+
+        public int MaxLoginAttempts
+        {
+            get
+            {
+                return this._MaxLoginAttempts;
+            }
+        }
+
+        public string SMTPServer
+        {
+            get
+            {
+                return this._SMTPServer;
+            }
+        }
+
+        public string SMTPAuthendication
+        {
+            get
+            {
+                return this._SMTPAuthendication;
+            }
+        }
+
+        public bool SMTPSecure
+        {
+            get
+            {
+                return this._SMTPSecure;
+            }
+        }
+
+        public string SMTPUserName
+        {
+            get
+            {
+                return this._SMTPUserName;
+            }
+        }
+
+        public string SMTPPassword
+        {
+            get
+            {
+                return this._SMTPPassword;
+            }
+        }
+
+        public string SMTPFromEmail
+        {
+            get
+            {
+                return this._SMTPFromEmail;
+            }
+        }
+
+        /// <summary>
+        /// Each setting is a separate query by its key. A missing row makes FirstOrDefault return
+        /// null, so the constructor throws a NullReferenceException. A value that cannot be
+        /// converted, such as "yes" for a boolean, throws a FormatException.
+        /// </summary>
+        public GeneralSettings()
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings select Settings;
+            this._AnonymousLogin = System.Convert.ToBoolean(query.Where(x => x.Setting == "AnonymousLogin").FirstOrDefault().SettingValue);
+            this._MaxLoginAttempts = System.Convert.ToInt32(query.Where(x => x.Setting == "MaxLoginAttempts").FirstOrDefault().SettingValue);
+            this._SMTPServer = System.Convert.ToString(query.Where(x => x.Setting == "SMTPServer").FirstOrDefault().SettingValue);
+            // The key is spelled "SMTPAuthendication" in the table; it must match exactly here and
+            // in UpdateSMTPAuthendication.
+            this._SMTPAuthendication = System.Convert.ToString(query.Where(x => x.Setting == "SMTPAuthendication").FirstOrDefault().SettingValue);
+            this._SMTPSecure = System.Convert.ToBoolean(query.Where(x => x.Setting == "SMTPSecure").FirstOrDefault().SettingValue);
+            this._SMTPUserName = System.Convert.ToString(query.Where(x => x.Setting == "SMTPUserName").FirstOrDefault().SettingValue);
+            this._SMTPPassword = System.Convert.ToString(query.Where(x => x.Setting == "SMTPPassword").FirstOrDefault().SettingValue);
+            this._SMTPFromEmail = System.Convert.ToString(query.Where(x => x.Setting == "SMTPFromEmail").FirstOrDefault().SettingValue);
+            
+            // No ordering is applied, so with several rows in Versions the one returned is
+            // whichever the database yields first.
+            IQueryable<Version> queryVersion = from Version in db.Versions select Version;
+            this._Version = System.Convert.ToString(queryVersion.FirstOrDefault().VersionNumber.ToString());
+        }
+
+        /// <summary>
+        /// Each Update follows the same pattern: load the row by key, overwrite its text value,
+        /// submit. A missing key throws before anything is written. Booleans are stored as
+        /// "True"/"False", which Convert.ToBoolean reads back in the constructor.
+        /// </summary>
+        public static void UpdateAnonymousLogin(bool AnonymousLogin)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "AnonymousLogin" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(AnonymousLogin);
+            db.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Stored as decimal text and read back with Convert.ToInt32.
+        /// </summary>
+        public static void UpdateMaxLoginAttempts(int MaxLoginAttempts)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "MaxLoginAttempts" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(MaxLoginAttempts);
+            db.SubmitChanges();
+        }
+
+        /// <summary>
+        /// May include a ":port" suffix, which Email.SendMail splits off; with none, port 25 is
+        /// used.
+        /// </summary>
+        public static void UpdateSMTPServer(string SMTPServer)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPServer" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPServer);
+            db.SubmitChanges();
+        }
+
+        /// <summary>
+        /// Email.SendMail reads "1" as user name and password and "2" as default credentials; other
+        /// values set no credentials.
+        /// </summary>
+        public static void UpdateSMTPAuthendication(string SMTPAuthendication)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPAuthendication" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPAuthendication);
+            db.SubmitChanges();
+        }
+
+        public static void UpdateSMTPSecure(bool SMTPSecure)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPSecure" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPSecure);
+            db.SubmitChanges();
+        }
+
+        public static void UpdateSMTPUserName(string SMTPUserName)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPUserName" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPUserName);
+            db.SubmitChanges();
+        }
+
+        public static void UpdateSMTPPassword(string SMTPPassword)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPPassword" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPPassword);
+            db.SubmitChanges();
+        }
+
+        public static void UpdateSMTPFromEmail(string SMTPFromEmail)
+        {
+            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
+            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPFromEmail" select Settings;
+            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPFromEmail);
+            db.SubmitChanges();
+        }
+    }
+}
