@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.Linq;
 using System.Linq;
+using CyreTia.DAL;
+using Version = CyreTia.DAL.Version;
 
 namespace TelbeVio
 {
@@ -101,8 +103,8 @@ namespace TelbeVio
         /// </summary>
         public GeneralSettings()
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings select Settings;
             this._AnonymousLogin = System.Convert.ToBoolean(query.Where(x => x.Setting == "AnonymousLogin").FirstOrDefault().SettingValue);
             this._MaxLoginAttempts = System.Convert.ToInt32(query.Where(x => x.Setting == "MaxLoginAttempts").FirstOrDefault().SettingValue);
             this._SMTPServer = System.Convert.ToString(query.Where(x => x.Setting == "SMTPServer").FirstOrDefault().SettingValue);
@@ -127,8 +129,8 @@ namespace TelbeVio
         /// </summary>
         public static void UpdateAnonymousLogin(bool AnonymousLogin)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "AnonymousLogin" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "AnonymousLogin" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(AnonymousLogin);
             db.SubmitChanges();
         }
@@ -138,8 +140,8 @@ namespace TelbeVio
         /// </summary>
         public static void UpdateMaxLoginAttempts(int MaxLoginAttempts)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "MaxLoginAttempts" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "MaxLoginAttempts" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(MaxLoginAttempts);
             db.SubmitChanges();
         }
@@ -150,8 +152,8 @@ namespace TelbeVio
         /// </summary>
         public static void UpdateSMTPServer(string SMTPServer)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPServer" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPServer" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPServer);
             db.SubmitChanges();
         }
@@ -162,40 +164,40 @@ namespace TelbeVio
         /// </summary>
         public static void UpdateSMTPAuthendication(string SMTPAuthendication)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPAuthendication" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPAuthendication" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPAuthendication);
             db.SubmitChanges();
         }
 
         public static void UpdateSMTPSecure(bool SMTPSecure)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPSecure" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPSecure" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPSecure);
             db.SubmitChanges();
         }
 
         public static void UpdateSMTPUserName(string SMTPUserName)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPUserName" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPUserName" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPUserName);
             db.SubmitChanges();
         }
 
         public static void UpdateSMTPPassword(string SMTPPassword)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPPassword" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPPassword" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPPassword);
             db.SubmitChanges();
         }
 
         public static void UpdateSMTPFromEmail(string SMTPFromEmail)
         {
-            VallaNiaWFDataContext db = new VallaNiaWFDataContext();
-            IQueryable<VallaNiaWFSetting> query = from Settings in db.VallaNiaWFSettings where Settings.Setting == "SMTPFromEmail" select Settings;
+            IWebWFDataContext db = new IWebWFDataContext();
+            IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPFromEmail" select Settings;
             query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPFromEmail);
             db.SubmitChanges();
         }
