@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Workflow.Activities;
 using TelbeVio;
+using CyreTia.DAL;
 
 namespace SampleWorkflow
 {
