@@ -1,0 +1,2 @@
+-- The table of the stand-in vacation-request service (stubs/VacationRequestService.cs), in the program's database.
+CREATE TABLE VacationRequests (RecordID INTEGER NOT NULL, CheckDigit INTEGER NOT NULL, VacationDays INT NOT NULL DEFAULT 0, DaysRequested INT NOT NULL DEFAULT 0, RequestedDate DATETIME NOT NULL, Approved BIT NOT NULL DEFAULT 0, Complete BIT NOT NULL DEFAULT 0, NeedsApproval BIT NOT NULL DEFAULT 0, PRIMARY KEY (RecordID, CheckDigit));
