@@ -127,6 +127,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AMessageThatCannotBeBuiltIsNotSentAndItsErrorIsReturned()
+        {
+            string to = Unique("incomplete"), missing = "/no/such/attachment.txt";
+
+            string info = Email.SendMail(to, "", "", "", "Subject", "Body", missing);
+
+            Assert.StartsWith(to + ": ", info);
+            Assert.Contains(missing, info);
+            Assert.Empty(MailTo(to));
+        }
+
+        [Fact]
         public void AnyPairOfAngleBracketsCountsAsHtml()
         {
             Assert.True(Email.IsHTMLMail("x < y > z"));

@@ -94,18 +94,32 @@ namespace TelbeVio
             {
                 info = MailTo + ": " + ex.Message;
                 ApplicationLog.AddToLog("", ex.Message);
+                // a message that could not be built in full is not sent
+                if (mail != null)
+                {
+                    mail.Dispose();
+                    mail = null;
+                }
             }
 
             // send mail
             if (mail != null)
             {
                 // "host:587" yields host "host" and port 587; without a colon, port 25 is used. A
-                // non-numeric port throws out of this method, not into the result.
+                // non-numeric port disposes the message and throws out of this method, not into the result.
                 int? SMTPPort = null;
                 int semicolonIdx = SMTPServer.IndexOf(":");
                 if (semicolonIdx > -1)
                 {
-                    SMTPPort = int.Parse(SMTPServer.Substring(semicolonIdx + 1, SMTPServer.Length - semicolonIdx - 1));
+                    try
+                    {
+                        SMTPPort = int.Parse(SMTPServer.Substring(semicolonIdx + 1, SMTPServer.Length - semicolonIdx - 1));
+                    }
+                    catch
+                    {
+                        mail.Dispose();
+                        throw;
+                    }
                     SMTPServer = SMTPServer.Substring(0, semicolonIdx);
                 }
 
@@ -162,6 +176,7 @@ namespace TelbeVio
                 finally
                 {
                     mail.Dispose();
+                    SmtpMail.Dispose();
                 }
             }
 
