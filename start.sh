@@ -8,7 +8,7 @@ ROOT=$PWD
 DATA=$ROOT/web/App_Data
 dotnet build EnterpriseApplications.sln -nologo -v q || exit 1
 mkdir -p "$DATA/nginx"
-[ -f "$DATA/IWebWF.db" ] || cat 003_CyreTiaDAL/IWebWF.sql stubs/VacationRequests.sql | sqlite3 "$DATA/IWebWF.db" || exit 1
+[ -f "$DATA/IWebWF.db" ] || cat CyreTia.DAL/IWebWF.sql stubs/VacationRequests.sql | sqlite3 "$DATA/IWebWF.db" || exit 1
 
 pids=()
 stop() { kill "${pids[@]}" 2>/dev/null; wait; }
