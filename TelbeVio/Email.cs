@@ -108,19 +108,19 @@ namespace TelbeVio
                 // "host:587" yields host "host" and port 587; without a colon, port 25 is used. A
                 // non-numeric port disposes the message and throws out of this method, not into the result.
                 int? SMTPPort = null;
-                int semicolonIdx = SMTPServer.IndexOf(":");
-                if (semicolonIdx > -1)
+                int colonIdx = SMTPServer.IndexOf(":");
+                if (colonIdx > -1)
                 {
                     try
                     {
-                        SMTPPort = int.Parse(SMTPServer.Substring(semicolonIdx + 1, SMTPServer.Length - semicolonIdx - 1));
+                        SMTPPort = int.Parse(SMTPServer.Substring(colonIdx + 1, SMTPServer.Length - colonIdx - 1));
                     }
                     catch
                     {
                         mail.Dispose();
                         throw;
                     }
-                    SMTPServer = SMTPServer.Substring(0, semicolonIdx);
+                    SMTPServer = SMTPServer.Substring(0, colonIdx);
                 }
 
                 SmtpClient SmtpMail = new SmtpClient();
