@@ -21,10 +21,7 @@ namespace TelbeVio
 
             // Attachments arrive "|"-separated; "" gives one empty entry, which is skipped below.
             // A null strAttachment throws.
-            string[] Attachment = new string[0];
-            string X = strAttachment;
-            char[] Y = new char[1] { Convert.ToChar("|") };
-            Attachment = X.Split(Y);
+            string[] Attachment = strAttachment.Split('|');
 
             return SendMail(settings.SMTPFromEmail, MailTo, Cc, Bcc, ReplyTo, MailPriority.Normal, Subject, Encoding.UTF8, Body, Attachment, "", "", "", "", settings.SMTPSecure);
         }
@@ -127,7 +124,7 @@ namespace TelbeVio
                 if (SMTPServer != "")
                 {
                     SmtpMail.Host = SMTPServer;
-                    SmtpMail.Port = SMTPPort == null ? 25 : Convert.ToInt32(SMTPPort);
+                    SmtpMail.Port = SMTPPort == null ? 25 : SMTPPort.Value;
                     // "2" uses default credentials; "1" uses user name and password only when both
                     // are non-empty; other values set none.
                     switch (SMTPAuthentication)
@@ -170,7 +167,7 @@ namespace TelbeVio
                     else
                     {
                         info = ex.Message;
-                        ApplicationLog.AddToLog("", ex.Message.ToString());
+                        ApplicationLog.AddToLog("", ex.Message);
                     }
                 }
                 finally

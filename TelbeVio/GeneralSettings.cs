@@ -107,19 +107,19 @@ namespace TelbeVio
             IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings select Settings;
             this._AnonymousLogin = System.Convert.ToBoolean(query.Where(x => x.Setting == "AnonymousLogin").FirstOrDefault().SettingValue);
             this._MaxLoginAttempts = System.Convert.ToInt32(query.Where(x => x.Setting == "MaxLoginAttempts").FirstOrDefault().SettingValue);
-            this._SMTPServer = System.Convert.ToString(query.Where(x => x.Setting == "SMTPServer").FirstOrDefault().SettingValue);
+            this._SMTPServer = query.Where(x => x.Setting == "SMTPServer").FirstOrDefault().SettingValue;
             // The key is spelled "SMTPAuthendication" in the table; it must match exactly here and
             // in UpdateSMTPAuthendication.
-            this._SMTPAuthendication = System.Convert.ToString(query.Where(x => x.Setting == "SMTPAuthendication").FirstOrDefault().SettingValue);
+            this._SMTPAuthendication = query.Where(x => x.Setting == "SMTPAuthendication").FirstOrDefault().SettingValue;
             this._SMTPSecure = System.Convert.ToBoolean(query.Where(x => x.Setting == "SMTPSecure").FirstOrDefault().SettingValue);
-            this._SMTPUserName = System.Convert.ToString(query.Where(x => x.Setting == "SMTPUserName").FirstOrDefault().SettingValue);
-            this._SMTPPassword = System.Convert.ToString(query.Where(x => x.Setting == "SMTPPassword").FirstOrDefault().SettingValue);
-            this._SMTPFromEmail = System.Convert.ToString(query.Where(x => x.Setting == "SMTPFromEmail").FirstOrDefault().SettingValue);
+            this._SMTPUserName = query.Where(x => x.Setting == "SMTPUserName").FirstOrDefault().SettingValue;
+            this._SMTPPassword = query.Where(x => x.Setting == "SMTPPassword").FirstOrDefault().SettingValue;
+            this._SMTPFromEmail = query.Where(x => x.Setting == "SMTPFromEmail").FirstOrDefault().SettingValue;
             
             // No ordering is applied, so with several rows in Versions the one returned is
             // whichever the database yields first.
             IQueryable<Version> queryVersion = from Version in db.Versions select Version;
-            this._Version = System.Convert.ToString(queryVersion.FirstOrDefault().VersionNumber.ToString());
+            this._Version = queryVersion.FirstOrDefault().VersionNumber.ToString();
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace TelbeVio
         {
             IWebWFDataContext db = new IWebWFDataContext();
             IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPServer" select Settings;
-            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPServer);
+            query.FirstOrDefault().SettingValue = SMTPServer;
             db.SubmitChanges();
         }
 
@@ -166,7 +166,7 @@ namespace TelbeVio
         {
             IWebWFDataContext db = new IWebWFDataContext();
             IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPAuthendication" select Settings;
-            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPAuthendication);
+            query.FirstOrDefault().SettingValue = SMTPAuthendication;
             db.SubmitChanges();
         }
 
@@ -182,7 +182,7 @@ namespace TelbeVio
         {
             IWebWFDataContext db = new IWebWFDataContext();
             IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPUserName" select Settings;
-            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPUserName);
+            query.FirstOrDefault().SettingValue = SMTPUserName;
             db.SubmitChanges();
         }
 
@@ -190,7 +190,7 @@ namespace TelbeVio
         {
             IWebWFDataContext db = new IWebWFDataContext();
             IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPPassword" select Settings;
-            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPPassword);
+            query.FirstOrDefault().SettingValue = SMTPPassword;
             db.SubmitChanges();
         }
 
@@ -198,7 +198,7 @@ namespace TelbeVio
         {
             IWebWFDataContext db = new IWebWFDataContext();
             IQueryable<IWebWFSetting> query = from Settings in db.IWebWFSettings where Settings.Setting == "SMTPFromEmail" select Settings;
-            query.FirstOrDefault().SettingValue = System.Convert.ToString(SMTPFromEmail);
+            query.FirstOrDefault().SettingValue = SMTPFromEmail;
             db.SubmitChanges();
         }
     }

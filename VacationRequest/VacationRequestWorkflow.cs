@@ -521,7 +521,6 @@ namespace VacationRequest
             try
             {
                 //Ask Administrator to appved the request
-                Email objEmail = new Email();
                 string sSubject = string.Format("A Vacation Request for {0} needs approval.", this.objUserDetails.RequestedDate.ToShortDateString());
                 Email.SendMail(this.AdministratorEmail, "", "", "", "Email From VacationRequest", sSubject, "");
                 WriteToIWebWFLog(sSubject);
@@ -560,7 +559,6 @@ namespace VacationRequest
             //Notify Employee of the status of their request
             try
             {
-                Email objEmail = new Email();
                 string sSubject = string.Format("Your Vacation Request for {0} {1}.", this.objUserDetails.RequestedDate.ToShortDateString(), this.Approval ? "has been approved" : "has been declined");
                 Email.SendMail(this.EmployeeEmail, "", "", "", "Email From VacationRequest", sSubject, "");
                 WriteToIWebWFLog(sSubject);
